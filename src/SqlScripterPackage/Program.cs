@@ -46,7 +46,7 @@ namespace SqlScripterPackage
                     }
                     else
                     {
-                        m.PackagePath = System.IO.Path.GetFullPath(path + @"\..\Package");
+                        m.PackagePath = System.IO.Path.GetFullPath(FolderManager.MapPath(path + @"\..\Package"));
                     }
                     System.Console.WriteLine("Processing Folder: " + path);
                     if (!Directory.Exists(m.ProjectPath))

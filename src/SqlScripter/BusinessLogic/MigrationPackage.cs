@@ -97,7 +97,7 @@ namespace SqlScripter.BusinessLogic
 
         public bool CreateFolder(string partialPath, bool deleteContent = false)
         {
-            DirectoryInfo di = new DirectoryInfo(Path.Combine(PackagePath, partialPath));
+            DirectoryInfo di = new DirectoryInfo(FolderManager.MapPath(Path.Combine(PackagePath, partialPath)));
             // Existing content is wiped only on request; otherwise Create leaves what is already
             // there.
             if (di.Exists && deleteContent)
@@ -121,7 +121,7 @@ namespace SqlScripter.BusinessLogic
 
         public void CopyFolderFromTemplate(string partialPath)
         {
-            DirectoryInfo di = new DirectoryInfo(Path.Combine(PackagePath, partialPath));
+            DirectoryInfo di = new DirectoryInfo(FolderManager.MapPath(Path.Combine(PackagePath, partialPath)));
             if (!di.Exists)
             {
                 di.Create();
@@ -151,8 +151,8 @@ namespace SqlScripter.BusinessLogic
         /// </summary>
         internal void CopyFileOrCopyFromTemplateIfMissing(string partialPath)
         {
-            string source = Path.Combine(this.ProjectPath, partialPath);
-            string destination = Path.Combine(this.PackagePath, partialPath);
+            string source = FolderManager.MapPath(Path.Combine(this.ProjectPath, partialPath));
+            string destination = FolderManager.MapPath(Path.Combine(this.PackagePath, partialPath));
             if (File.Exists(source))
             {
                 File.Copy(source, destination, overwrite: true);
@@ -173,8 +173,8 @@ namespace SqlScripter.BusinessLogic
         /// </summary>
         internal void CopyFileOrGenerateIfMissing(string partialPath, Func<string> contentGenerator)
         {
-            string source = Path.Combine(this.ProjectPath, partialPath);
-            string destination = Path.Combine(this.PackagePath, partialPath);
+            string source = FolderManager.MapPath(Path.Combine(this.ProjectPath, partialPath));
+            string destination = FolderManager.MapPath(Path.Combine(this.PackagePath, partialPath));
             if (File.Exists(source))
             {
                 File.Copy(source, destination, overwrite: true);
@@ -196,7 +196,7 @@ namespace SqlScripter.BusinessLogic
             try
             {
                 string templateSourceFile = Path.Combine("Templates", partialPath);
-                targetFile = Path.Combine(PackagePath, partialPath);
+                targetFile = FolderManager.MapPath(Path.Combine(PackagePath, partialPath));
 
                 // With no replacements an existing target is left untouched; with replacements it
                 // is always rewritten.
@@ -229,8 +229,8 @@ namespace SqlScripter.BusinessLogic
         /// </summary>
         public void CompareAndCopy(string partialPath)
         {
-            string source = Path.Combine(ProjectPath, partialPath);
-            string target = Path.Combine(PackagePath + @"\Scripts", partialPath);
+            string source = FolderManager.MapPath(Path.Combine(ProjectPath, partialPath));
+            string target = FolderManager.MapPath(Path.Combine(PackagePath + @"\Scripts", partialPath));
             if (!Directory.Exists(source))
             {
                 return;
@@ -244,8 +244,8 @@ namespace SqlScripter.BusinessLogic
                 }
                 // The folder-level files are named after the folder itself, e.g.
                 // "Tables\Tables.split" and "Tables\Tables.sql", and are always copied.
-                string sourceFileNameTempleate = source + @"\" + Path.GetFileName(source);
-                string targetFileNameTempleate = target + @"\" + Path.GetFileName(source);
+                string sourceFileNameTempleate = FolderManager.MapPath(source + @"\" + Path.GetFileName(source));
+                string targetFileNameTempleate = FolderManager.MapPath(target + @"\" + Path.GetFileName(source));
                 if (File.Exists(sourceFileNameTempleate + ".split"))
                 {
                     File.Copy(sourceFileNameTempleate + ".split", targetFileNameTempleate + ".split", true);
@@ -406,7 +406,7 @@ namespace SqlScripter.BusinessLogic
         /// </summary>
         private void CreateTblCopyLicenseFile(string path, string targetPath, IEnumerable<string> dbNames)
         {
-            var fileName = path + @"\tblcopy.keys";
+            var fileName = FolderManager.MapPath(path + @"\tblcopy.keys");
             if (File.Exists(fileName))
             {
                 // Removing the old keys file makes sure only the current databases are registered.
@@ -418,11 +418,11 @@ namespace SqlScripter.BusinessLogic
                 {
                     StartInfo =
                         {
-                            FileName = path + @"\tblcopy.exe",
+                            FileName = FolderManager.MapPath(path + @"\tblcopy.exe"),
                             Arguments = "/a" + dbName,
                             UseShellExecute = false,
                             RedirectStandardOutput = true,
-                            WorkingDirectory = path,
+                            WorkingDirectory = FolderManager.MapPath(path),
                         }
                 };
                 p.Start();
@@ -431,11 +431,11 @@ namespace SqlScripter.BusinessLogic
                 Console.Write(p.StandardOutput.ReadToEnd());
                 p.WaitForExit();
             }
-            if (File.Exists(targetPath + @"\tblcopy.keys"))
+            if (File.Exists(FolderManager.MapPath(targetPath + @"\tblcopy.keys")))
             {
-                File.Delete(targetPath + @"\tblcopy.keys");
+                File.Delete(FolderManager.MapPath(targetPath + @"\tblcopy.keys"));
             }
-            File.Move(fileName, targetPath + @"\tblcopy.keys");
+            File.Move(fileName, FolderManager.MapPath(targetPath + @"\tblcopy.keys"));
         }
         /// <summary>
         /// A database counts only if one of these folders holds a file ending in "].sql"; other
