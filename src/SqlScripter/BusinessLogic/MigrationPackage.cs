@@ -258,7 +258,7 @@ namespace SqlScripter.BusinessLogic
                 foreach (string scriptTargetFilePath in FolderManager.GetFiles(source, "[*].sql", SearchOption.TopDirectoryOnly))
                 {
                     string buffer = FolderManager.ReadAllText(scriptTargetFilePath, false);
-                    string buffer2 = FolderManager.ReadAllText(scriptTargetFilePath, true);
+                    string buffer2 = FolderManager.ReadAllText(Path.Combine(target, Path.GetFileName(scriptTargetFilePath)), true);
                     // if new file is different than current file update it
                     if (buffer2 != buffer && buffer2 + Environment.NewLine + @"GO" + Environment.NewLine != buffer)
                     {
