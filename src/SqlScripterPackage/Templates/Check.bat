@@ -1,0 +1,2 @@
+@echo off
+rem Check step of the migration package

@@ -1,0 +1,2 @@
+@echo off
+rem Install step of the migration package

@@ -1,0 +1,2 @@
+@echo off
+rem LoadData step of the migration package

@@ -1,0 +1,2 @@
+@echo off
+rem PostLoad step of the migration package

@@ -1,0 +1,2 @@
+@echo off
+rem PreLoad step of the migration package

@@ -1,0 +1,2 @@
+@echo off
+rem ValidateIndexFiles step of the migration package
