@@ -12,6 +12,6 @@ public static class AssemblyVersionHelper
             attribute = customAttributes[0];
         }
         var company = (attribute as System.Reflection.AssemblyCompanyAttribute)?.Company ?? "";
-        return string.Format(System.Globalization.CultureInfo.InvariantCulture, string.Format("{0} v{1}.{2}.{3}.{4} - {5}", name, fileVersion.Major, fileVersion.Minor, fileVersion.Revision, fileVersion.Build, company), System.Array.Empty<object>());
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, string.Format("{0} v{1}.{2}.{3}.{4} - {5}", name, fileVersion.Major, fileVersion.Minor, fileVersion.Build, fileVersion.Revision, company), System.Array.Empty<object>());
     }
 }
