@@ -36,13 +36,13 @@ namespace SqlScripterPackage
                 List<Server> servers = new List<Server>();
                 if (args.Length <= 1)
                 {
-                    path = System.IO.Path.GetFullPath(path);
+                    path = System.IO.Path.TrimEndingDirectorySeparator(System.IO.Path.GetFullPath(path));
                     m.ProjectPath = path;
                     // A "-SqlProject" folder maps to a sibling with "-Package"; otherwise the
                     // package goes to "Package" next to the project folder.
                     if (path.EndsWith("-SqlProject"))
                     {
-                        m.PackagePath = path.Replace("-SqlProject", "-Package");
+                        m.PackagePath = path.Substring(0, path.Length - "-SqlProject".Length) + "-Package";
                     }
                     else
                     {
