@@ -414,12 +414,12 @@ namespace SqlScripter.BusinessLogic
             }
             foreach (var dbName in dbNames)
             {
-                var p = new Process
+                using var p = new Process
                 {
                     StartInfo =
                         {
                             FileName = FolderManager.MapPath(path + @"\tblcopy.exe"),
-                            Arguments = "/a" + dbName,
+                            ArgumentList = { "/a" + dbName },
                             UseShellExecute = false,
                             RedirectStandardOutput = true,
                             WorkingDirectory = FolderManager.MapPath(path),
@@ -435,7 +435,11 @@ namespace SqlScripter.BusinessLogic
             {
                 File.Delete(FolderManager.MapPath(targetPath + @"\tblcopy.keys"));
             }
-            File.Move(fileName, FolderManager.MapPath(targetPath + @"\tblcopy.keys"));
+            // With no databases tblcopy.exe never runs, so there is no keys file to move.
+            if (dbNames.Any())
+            {
+                File.Move(fileName, FolderManager.MapPath(targetPath + @"\tblcopy.keys"));
+            }
         }
         /// <summary>
         /// A database counts only if one of these folders holds a file ending in "].sql"; other
@@ -468,11 +472,11 @@ namespace SqlScripter.BusinessLogic
                 {
                     if (IsSingleServerTestDeployment)
                     {
-                        sb.AppendLine("      <db name=\"" + db.Name + "\" targetName=\"" + db.Name + "_Target\"/>");
+                        sb.AppendLine("      <db name=\"" + System.Security.SecurityElement.Escape(db.Name) + "\" targetName=\"" + System.Security.SecurityElement.Escape(db.Name) + "_Target\"/>");
                     }
                     else
                     {
-                        sb.AppendLine("      <db name=\"" + db.Name + "\" targetName=\"" + db.Name + "\"/>");
+                        sb.AppendLine("      <db name=\"" + System.Security.SecurityElement.Escape(db.Name) + "\" targetName=\"" + System.Security.SecurityElement.Escape(db.Name) + "\"/>");
                     }
                 }
             }
@@ -500,7 +504,7 @@ namespace SqlScripter.BusinessLogic
                     + @"  <!-- " + db.Name + @" -->");
                 sbg.AppendLine(@"       <Expression Include=""true"">" + @"" + ".+" + @"</Expression>");
                 sbg.AppendLine(@"    </Group>");
-                sbs.AppendLine(@"    <Step Name=""" + db.Name + @"""" + " "
+                sbs.AppendLine(@"    <Step Name=""" + System.Security.SecurityElement.Escape(db.Name) + @"""" + " "
                     + @"ExpressionGroupID=""" + groupCount + @"""" + " "
                     + @"Schema=""false"" Data=""true"" Trigger=""false"" Index=""" + (createIndex ? "true" : "false") + @""" ForeignKey=""false"" Threads=""15"" CommandTimeout=""3000"" BatchCount=""10000"" BlobBatchCount=""1000"" />");
             }
