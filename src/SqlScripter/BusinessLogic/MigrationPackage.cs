@@ -470,13 +470,14 @@ namespace SqlScripter.BusinessLogic
             {
                 if (HasSqlObject(db))
                 {
+                    string name = System.Security.SecurityElement.Escape(db.Name);
                     if (IsSingleServerTestDeployment)
                     {
-                        sb.AppendLine("      <db name=\"" + System.Security.SecurityElement.Escape(db.Name) + "\" targetName=\"" + System.Security.SecurityElement.Escape(db.Name) + "_Target\"/>");
+                        sb.AppendLine("      <db name=\"" + name + "\" targetName=\"" + name + "_Target\"/>");
                     }
                     else
                     {
-                        sb.AppendLine("      <db name=\"" + System.Security.SecurityElement.Escape(db.Name) + "\" targetName=\"" + System.Security.SecurityElement.Escape(db.Name) + "\"/>");
+                        sb.AppendLine("      <db name=\"" + name + "\" targetName=\"" + name + "\"/>");
                     }
                 }
             }
