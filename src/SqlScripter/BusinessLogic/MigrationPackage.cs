@@ -244,25 +244,25 @@ namespace SqlScripter.BusinessLogic
                 }
                 // The folder-level files are named after the folder itself, e.g.
                 // "Tables\Tables.split" and "Tables\Tables.sql", and are always copied.
-                string sourceFileNameTempleate = FolderManager.MapPath(source + @"\" + Path.GetFileName(source));
-                string targetFileNameTempleate = FolderManager.MapPath(target + @"\" + Path.GetFileName(source));
-                if (File.Exists(sourceFileNameTempleate + ".split"))
+                string sourceFileNameTemplate = FolderManager.MapPath(source + @"\" + Path.GetFileName(source));
+                string targetFileNameTemplate = FolderManager.MapPath(target + @"\" + Path.GetFileName(source));
+                if (File.Exists(sourceFileNameTemplate + ".split"))
                 {
-                    File.Copy(sourceFileNameTempleate + ".split", targetFileNameTempleate + ".split", true);
+                    File.Copy(sourceFileNameTemplate + ".split", targetFileNameTemplate + ".split", true);
                 }
-                if (File.Exists(sourceFileNameTempleate + ".sql"))
+                if (File.Exists(sourceFileNameTemplate + ".sql"))
                 {
-                    File.Copy(sourceFileNameTempleate + ".sql", targetFileNameTempleate + ".sql", true);
+                    File.Copy(sourceFileNameTemplate + ".sql", targetFileNameTemplate + ".sql", true);
                 }
                 // Only bracketed object scripts such as "[dbo].[Orders].sql" are compared.
-                foreach (string scriptTargetFilePath in FolderManager.GetFiles(source, "[*].sql", SearchOption.TopDirectoryOnly))
+                foreach (string scriptSourceFilePath in FolderManager.GetFiles(source, "[*].sql", SearchOption.TopDirectoryOnly))
                 {
-                    string buffer = FolderManager.ReadAllText(scriptTargetFilePath, false);
-                    string buffer2 = FolderManager.ReadAllText(Path.Combine(target, Path.GetFileName(scriptTargetFilePath)), true);
+                    string buffer = FolderManager.ReadAllText(scriptSourceFilePath, false);
+                    string currentBuffer = FolderManager.ReadAllText(Path.Combine(target, Path.GetFileName(scriptSourceFilePath)), true);
                     // if new file is different than current file update it
-                    if (buffer2 != buffer && buffer2 + Environment.NewLine + @"GO" + Environment.NewLine != buffer)
+                    if (currentBuffer != buffer && currentBuffer + Environment.NewLine + @"GO" + Environment.NewLine != buffer)
                     {
-                        string fileName = Path.GetFileName(scriptTargetFilePath);
+                        string fileName = Path.GetFileName(scriptSourceFilePath);
                         // Goes through the buffered manager, so it lands on disk only at Flush.
                         fmPackage.WriteText(target, fileName, buffer);
                     }
