@@ -327,15 +327,9 @@ namespace SqlScripter.BusinessLogic
                     fsh.CopyFileOrCopyFromTemplateIfMissing(@"Scripts\PreLoad.xml");
                     fsh.CopyFileOrCopyFromTemplateIfMissing(@"Scripts\PostLoad.xml");
                     fsh.CopyFileOrCopyFromTemplateIfMissing(@"Scripts\Check.xml");     
-                    fsh.CopyFileOrGenerateIfMissing(@"Scripts\LoadData_TablesHist.xml", delegate()
-                    {
-                        return this.GenerateTblCopyDynamicExpression(@"Templates\Scripts\LoadData_TablesHist.xml", false);
-                    }                    );
+                    fsh.CopyFileOrGenerateIfMissing(@"Scripts\LoadData_TablesHist.xml", () => this.GenerateTblCopyDynamicExpression(@"Templates\Scripts\LoadData_TablesHist.xml", false));
                    
-                    fsh.CopyFileOrGenerateIfMissing(@"Scripts\LoadData_Tables.xml", delegate()
-                    {
-                        return this.GenerateTblCopyDynamicExpression(@"Templates\Scripts\LoadData_Tables.xml", true);
-                    }                    );
+                    fsh.CopyFileOrGenerateIfMissing(@"Scripts\LoadData_Tables.xml", () => this.GenerateTblCopyDynamicExpression(@"Templates\Scripts\LoadData_Tables.xml", true));
 
                 }
                 // Scripts is created again so the steps below do not depend on the block above.
@@ -503,7 +497,7 @@ namespace SqlScripter.BusinessLogic
                 groupCount++;
                 sbg.AppendLine(@"    <Group ID=""" + groupCount + @""">"
                     + @"  <!-- " + db.Name + @" -->");
-                sbg.AppendLine(@"       <Expression Include=""true"">" + @"" + ".+" + @"</Expression>");
+                sbg.AppendLine(@"       <Expression Include=""true"">.+</Expression>");
                 sbg.AppendLine(@"    </Group>");
                 sbs.AppendLine(@"    <Step Name=""" + System.Security.SecurityElement.Escape(db.Name) + @"""" + " "
                     + @"ExpressionGroupID=""" + groupCount + @"""" + " "
